@@ -22,24 +22,27 @@ public static class Program
 		Engine.log = output.WriteLine;
 		Engine.start("title", dataPath);
 		frames(1);
-		for (string line; !Engine.quit && (line = input.ReadLine()) != null;)
+		for (string line; !Engine.quit && (line = input.ReadLine()) != null;) command(line, output);
+	}
+
+	/// <summary>Plays one command line on the running game.</summary>
+	public static void command(string line, TextWriter output)
+	{
+		string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0 || words[0].StartsWith("#")) return;
+		switch (words[0])
 		{
-			string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length == 0 || words[0].StartsWith("#")) continue;
-			switch (words[0])
-			{
-				case "frames": frames(int.Parse(words[1])); break;
-				case "tap": GUI.tap = (float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)); frames(1); break;
-				case "key":
-				case "press": Input.press(words[1]); frames(1); break;
-				case "hold":
-					foreach (string name in words[1].Split('+')) Input.hold(name);
-					frames(int.Parse(words[2]));
-					Input.release();
-					break;
-				case "show": show(output); break;
-				default: output.WriteLine("unknown command: " + line); break;
-			}
+			case "frames": frames(int.Parse(words[1])); break;
+			case "tap": GUI.tap = (float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)); frames(1); break;
+			case "key":
+			case "press": Input.press(words[1]); frames(1); break;
+			case "hold":
+				foreach (string name in words[1].Split('+')) Input.hold(name);
+				frames(int.Parse(words[2]));
+				Input.release();
+				break;
+			case "show": show(output); break;
+			default: output.WriteLine("unknown command: " + line); break;
 		}
 	}
 

@@ -149,7 +149,11 @@ namespace UnityEngine
 		public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Clamp01(float f) { return Math.Clamp(f, 0, 1); }
-		public static float Repeat(float t, float length) { return t - (float)Math.Floor(t / length) * length; }
+		public static float Repeat(float t, float length)
+		{
+			float r = t - (float)Math.Floor(t / length) * length;
+			return r < length ? r : 0;
+		}
 
 		public static float MoveTowardsAngle(float current, float target, float maxDelta)
 		{
