@@ -554,8 +554,7 @@ public class ChibiController: MonoBehaviour
 		}
 		else if(GameObject.FindGameObjectWithTag("MainCamera").GetComponent<FreeLookCameraMobile>().onView == false && Time.timeScale > 0)
 		{
-			// The two bracketed terms cancel, so this rect starts at Screen.width and the gear
-			// button lies at the right screen edge.
+			// The two bracketed terms add up, so the gear button sits left of the key counter.
 			GUI.DrawTexture(new Rect(Screen.width - (((h10 * 0.3f) + (h10 * 2.1f)) + ((h10 * 0.3f) + (h10 * 2.1f))), (h10 * 0.3f), h10 * 2.1f, h10), t_mold_but, ScaleMode.StretchToFill, true);
 			GUI.DrawTexture(new Rect(Screen.width - (((h10 * 0.3f) + (h10 * 2.1f)) + ((h10 * 0.3f) + (h10 * 2.1f)) - (1.02f/2 * h10)), (h10 * 0.3f), h10, h10), gear, ScaleMode.StretchToFill, true);
 			if (GUI.Button (new Rect(Screen.width - (((h10 * 0.3f) + (h10 * 2.1f)) + ((h10 * 0.3f) + (h10 * 2.1f))), (h10 * 0.3f), h10 * 2.15f, h10), string.Empty))

@@ -52,6 +52,9 @@ public class JobTests : GameTest
 		Assert.Equal(new Vector3(1, 0, 0), named("platform").transform.position);
 		Assert.Equal(2, named("platform").GetComponent<SummonableObject>().times);
 		Assert.False(named("gem1").activeSelf);
+		more("hold right 41");
+		Assert.Null(named("gem"));
+		Assert.Equal(2, find<ChibiVars>("Player").gems);
 	}
 
 	[Fact]
