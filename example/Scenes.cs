@@ -78,14 +78,14 @@ public static class Scenes
 		pickup<Key>("key", 5);
 		GameObject door = make("door", 6, 0.5f, 0);
 		add<Door>(door);
-		box(door, new Vector3(0, 0, 0), new Vector3(0.5f, 1, 1), true);
+		box(door, Vector3.zero, new Vector3(0.5f, 1, 1), true);
 		add<TopDownCube>(solid(make("cube", 7, 0, 0)));
 		GameObject ice = solid(make("ice", 8, 1, 0));
 		add<SummonableObjectIce>(ice);
 		GameObject inner = make("inner", 8, 0.5f, 0);
 		inner.transform.parent = ice.transform;
 		add<InnerCube>(inner);
-		box(inner, new Vector3(0, 0, 0), new Vector3(1.1f, 0.9f, 1.1f), true);
+		box(inner, Vector3.zero, new Vector3(1.1f, 0.9f, 1.1f), true);
 		for (int x = 9; x <= 18; x++) pickup<Crystal>("crystal", x);
 		GameObject chest = make("chest", 19, 0, 1, "chest");
 		Chest c = add<Chest>(chest);
@@ -111,7 +111,7 @@ public static class Scenes
 		{
 			GameObject point = make("reach" + step, x, 1, 0);
 			add<ReachPoint>(point).step = step++;
-			box(point, new Vector3(0, 0, 0), new Vector3(0.5f, 2, 1), true);
+			box(point, Vector3.zero, new Vector3(0.5f, 2, 1), true);
 		}
 		add<Pointer>(make("pointer", 1, 1, 0, "pointer"));
 		FinalPoint dock = finalPoint(9, 1);
@@ -200,7 +200,7 @@ public static class Scenes
 	{
 		GameObject o = make(name, x, 0.5f, 0);
 		add<T>(o);
-		box(o, new Vector3(0, 0, 0), new Vector3(0.5f, 0.5f, 0.5f), true);
+		box(o, Vector3.zero, new Vector3(0.5f, 0.5f, 0.5f), true);
 	}
 
 	static void tile(float x, float top) { solid(make("tile", x, top, 0)); }

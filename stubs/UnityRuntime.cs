@@ -188,18 +188,12 @@ namespace UnityEngine
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
 		public void SetBool(string name, bool value) { bools[name] = value; }
-		public bool GetBool(string name) { return bools.TryGetValue(name, out bool value) && value; }
 	}
 
 	public class AudioSource : Behaviour
 	{
-		public readonly List<AudioClip> played = new List<AudioClip>();
-
-		public void PlayOneShot(AudioClip clip, float volume)
-		{
-			played.Add(clip);
-			Engine.log("sound " + clip?.name);
-		}
+		/// <summary>Tells the host the clip's name.</summary>
+		public void PlayOneShot(AudioClip clip, float volume) { Engine.log("sound " + clip?.name); }
 	}
 
 	public class Renderer : Component
