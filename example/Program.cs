@@ -56,9 +56,13 @@ public static class Program
 	static void show(TextWriter output)
 	{
 		output.WriteLine("frame " + Time.frameCount + " time " + number(Time.time) + " scene " + Engine.scene);
-		// Every MonoBehaviour here is a script of the game.
-		foreach (GameObject o in Engine.objects.Where(o => o.activeInHierarchy && o.GetComponent<MonoBehaviour>() != null))
-			output.WriteLine(o.name + " " + number(o.transform.position.x) + " " + number(o.transform.position.y) + " " + number(o.transform.position.z));
+		// Every MonoBehaviour here is a script of the game; a Renderer is what Unity would draw.
+		foreach (GameObject o in Engine.objects.Where(o => o.activeInHierarchy && (o.GetComponent<MonoBehaviour>() != null || o.GetComponent<Renderer>() != null)))
+		{
+			Renderer r = o.GetComponent<Renderer>();
+			string drawn = r == null ? "" : (r.enabled ? "" : " hidden") + (r is SkinnedMeshRenderer s ? string.Concat(s.materials.Select(m => " " + m.name)) : "");
+			output.WriteLine(o.name + " " + number(o.transform.position.x) + " " + number(o.transform.position.y) + " " + number(o.transform.position.z) + drawn);
+		}
 		foreach (var (kind, text, r) in GUI.drawn)
 			output.WriteLine(kind + " " + (kind == "texture" ? text : "\"" + text.Replace("\n", "\\n") + "\"") + " " + number(r.x) + " " + number(r.y) + " " + number(r.width) + " " + number(r.height));
 	}

@@ -165,13 +165,15 @@ public static class Scenes
 	{
 		GameObject model = make("model", 0, 0, 0);
 		model.transform.parent = player.transform;
+		model.transform.localPosition = Vector3.zero;
 		model.AddComponent<Animator>();
 		CostumesControl costumes = add<CostumesControl>(player);
-		foreach (FieldInfo f in typeof(CostumesControl).GetFields())
+		foreach (FieldInfo f in typeof(CostumesControl).GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 			if (f.FieldType == typeof(GameObject))
 			{
 				GameObject part = make(f.Name, 0, 0, 0);
 				part.transform.parent = model.transform;
+				part.transform.localPosition = Vector3.zero;
 				part.AddComponent<SkinnedMeshRenderer>();
 				f.SetValue(costumes, part);
 			}

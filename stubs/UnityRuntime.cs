@@ -33,7 +33,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static string persistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "chibi-pirate");
+		public static string persistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "chibi-pirate");
 
 		/// <summary>Switches to the named scene at the end of the frame.</summary>
 		public static void LoadLevel(string name) { Engine.nextScene = name; }
