@@ -21,8 +21,8 @@ public class Chest : MonoBehaviour
     Transform toTrack;
     public Texture tex;
     Rect rect;
-    float w10 = Screen.width / 10;
-    float h10 = Screen.height / 10;
+    float w10;
+    float h10;
     float messageTime = 3;
     float openDistance = 1.5f;
     float above = 0.95f;
@@ -36,6 +36,8 @@ public class Chest : MonoBehaviour
             Destroy(gameObject);
         }
         // Visual
+        w10 = Screen.width / 10;
+        h10 = Screen.height / 10;
         rect.width = tex.width;
         rect.height = tex.height;
         toTrack = transform;
@@ -75,7 +77,7 @@ public class Chest : MonoBehaviour
 
     void Conntrols()
     {
-        if (onNear && CrossPlatformInputManager.GetButtonDown("Dash"))
+        if (onNear && !message && CrossPlatformInputManager.GetButtonDown("Dash"))
         {
             LoadSave.addCostume(costumeId);
 

@@ -63,10 +63,10 @@ public class ChibiController: MonoBehaviour
 
 	private float vol = 0.30f;
 	/// <summary>
-	/// Evaluated once at construction from the screen height then, so the pause menu does not
-	/// follow a later resolution change.
+	/// Set once in Start from the screen height then, so the pause menu does not follow a later
+	/// resolution change.
 	/// </summary>
-	float h10 = (Screen.height / 10);
+	float h10;
 	
 	public Texture t_mold;
 	public Texture t_options;
@@ -80,6 +80,7 @@ public class ChibiController: MonoBehaviour
 	
 	void Start()
 	{
+		h10 = (Screen.height / 10);
 		float SCALE;
 		// Aspect ratio decides which mobile control canvas is kept; above 1.5 (for example
 		// 1920/1080 = 1.78) the wide layout is used and the square one is disabled.
@@ -255,7 +256,7 @@ public class ChibiController: MonoBehaviour
 		}
 		
 		m_Animator.SetBool("run", Vector3.zero != direction);
-		m_Animator.SetBool("run_faster", Input.GetKey("space"));
+		m_Animator.SetBool("run_faster", CrossPlatformInputManager.GetButton("Run"));
 
 		Vector3 move = direction;
 		// Diagonal input has length about 1.41, so it is scaled by 0.7 to keep speed near that of
@@ -327,7 +328,6 @@ public class ChibiController: MonoBehaviour
 			}
 		}
 		
-		// Space also toggles pause here, while the run_faster animation above reads the same key.
 		if(Input.GetKeyDown(KeyCode.Escape) || Input.GetKeyDown(KeyCode.Joystick1Button9) || Input.GetKeyDown("space"))
 		{
 			if(onPause == true)

@@ -10,10 +10,9 @@ public class ChibiGUI : MonoBehaviour
 	public bool onView;
 
 	/// <summary>
-	/// Field initializer reads the screen height once, so layout does not follow later resolution
-	/// changes.
+	/// Awake reads the screen height once, so layout does not follow later resolution changes.
 	/// </summary>
-	float h10 = Screen.height / 10;
+	float h10;
 	public Texture crystal;
 	public Texture key;
 	public Texture t_mold;
@@ -22,6 +21,7 @@ public class ChibiGUI : MonoBehaviour
 	
 	void Awake ()
 	{
+		h10 = Screen.height / 10;
 	}
 	
 	// Update is called once per frame

@@ -20,11 +20,11 @@ public class CinematicController : MonoBehaviour {
 	public Font grobold;
 
 	/// <summary>
-	/// Read once when the component is created, so a later resolution or orientation change leaves
-	/// the layout at the old size.
+	/// Read once in Start, so a later resolution or orientation change leaves the layout at the old
+	/// size.
 	/// </summary>
-	private float w10 = Screen.width  / 10;
-	private float h10 = Screen.height / 10;
+	private float w10;
+	private float h10;
 
 	public int cursor;
 	public float hideControls;
@@ -32,6 +32,8 @@ public class CinematicController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		w10 = Screen.width  / 10;
+		h10 = Screen.height / 10;
 		cursor = 0;
 		hideControls = Time.time + 0.5f;
 		// The inspector value is overwritten here, so every scene always lasts 5 seconds.

@@ -22,13 +22,14 @@ public class FinalPoint : MonoBehaviour {
 	public Texture t_mold_but;
 	public Texture t_levels_result;
 	/// <summary>
-	/// Read once at creation, so the panel layout keeps the resolution it had then.
+	/// Read once in Awake, so the panel layout keeps the resolution it had then.
 	/// </summary>
-	float h10 = Screen.height / 10;
+	float h10;
 	public bool toCinematics;
 	public string cinematicsName = string.Empty;
 
 	void Awake () {
+		h10 = Screen.height / 10;
 		rect.width = tex.width;
 		rect.height = tex.height;
 		toTrack = transform;

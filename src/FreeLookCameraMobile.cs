@@ -23,11 +23,11 @@ public class FreeLookCameraMobile : MonoBehaviour
 
     public GUISkin customSkin;
     /// <summary>
-    /// Set once from the screen size when the object is created, so a later resize keeps the old
-    /// layout; integer division, e.g. 1085 / 10 = 108.
+    /// Set once from the screen size in Start, so a later resize keeps the old layout; integer
+    /// division, e.g. 1085 / 10 = 108.
     /// </summary>
-    float w10 = Screen.width / 10;
-    float h10 = Screen.height / 10;
+    float w10;
+    float h10;
 
     public bool onView = true;
 
@@ -46,6 +46,8 @@ public class FreeLookCameraMobile : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        w10 = Screen.width / 10;
+        h10 = Screen.height / 10;
         // NW marks the max Z and min X pan bounds, SE the min Z and max X; a missing tag throws
         // here.
         maxZ = GameObject.FindGameObjectWithTag("NW").transform.position.z;

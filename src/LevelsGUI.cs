@@ -39,16 +39,16 @@ public class LevelsGUI : MonoBehaviour {
 	float lastZ;
 	
 	/// <summary>
-	/// Field initializers read Screen when the component is created, so the layout does not follow
-	/// later resolution changes. Screen.height/10 is integer division before the float store: a
-	/// height of 1085 gives 108, not 108.5.
+	/// Awake reads Screen once, so the layout does not follow later resolution changes.
+	/// Screen.height/10 is integer division before the float store: a height of 1085 gives 108,
+	/// not 108.5.
 	/// </summary>
-	float w10 = Screen.width/10;
+	float w10;
 	/// <summary>
 	/// h10 is the base unit for almost every rect, so most of the layout scales with screen height
 	/// only. w10 is used only for the centred play button.
 	/// </summary>
-	float h10 = Screen.height/10;
+	float h10;
 	
 	public Font grobold;
 	
@@ -72,6 +72,8 @@ public class LevelsGUI : MonoBehaviour {
 	/// layout change belongs here.
 	/// </summary>
 	void Awake(){
+		w10 = Screen.width/10;
+		h10 = Screen.height/10;
 		// Needs a GameObject tagged "target" in the scene. OnGUI and updateCamera both dereference
 		// `target` every frame.
 		target = GameObject.FindGameObjectWithTag ("target").transform;

@@ -11,7 +11,7 @@ public class TitleGUI : MonoBehaviour {
 	/// Integer division: a 768-pixel-high screen gives 76, not 76.8. All layout below uses these
 	/// tenth-of-height units.
 	/// </summary>
-	float h10 = Screen.height/10;
+	float h10;
 	ChibiVars vars;
 
 	public TitleGUI(){
@@ -20,6 +20,7 @@ public class TitleGUI : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		h10 = Screen.height/10;
 		// The 1.0f forces float division, so 4:3 gives 1.33 and 16:9 gives 1.78. Below 1.5 the
 		// camera is pulled back 0.46 and the narrower layout is used.
 		screen = Screen.width * 1.0f / Screen.height;

@@ -8,9 +8,10 @@ public class Tutorial : MonoBehaviour {
 
 	private int step;
 	public Texture t_levels_stats;
-	float h10 = Screen.height/10;
+	float h10;
 	// Use this for initialization
 	void Start () {
+		h10 = Screen.height/10;
 		step = 2;
 	}
 	

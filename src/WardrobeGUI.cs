@@ -45,12 +45,11 @@ public class WardrobeGUI : MonoBehaviour {
 
 
 
-	//constructor
-	public WardrobeGUI()
+	void Awake()
 	{
 		// Integer division happens before the float conversion, so a 1025-pixel width gives 102,
-		// not 102.5. The values are read once, when the component is constructed, so a later
-		// resize leaves the layout unchanged.
+		// not 102.5. The values are read once, in Awake, so a later resize leaves the layout
+		// unchanged.
 		w10 = Screen.width / 10;
 		h10 = Screen.height / 10;
 

@@ -27,8 +27,18 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width = 1280, height = 720;
+		static int w = 1280, h = 720;
 		public static ScreenOrientation orientation;
+
+		// As in Unity, the size may not be read in a component's constructor or field initializers.
+		public static int width { get { return read(w); } set { w = value; } }
+		public static int height { get { return read(h); } set { h = value; } }
+
+		static int read(int size)
+		{
+			if (Engine.constructing) throw new InvalidOperationException("Screen is read in Awake or Start, not in a component's constructor");
+			return size;
+		}
 	}
 
 	public static class Application

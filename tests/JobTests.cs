@@ -107,7 +107,8 @@ public class JobTests : GameTest
 		play(playLevel1, pastStones, toChest, "press Dash", "frames 1");
 		Assert.Contains("BLUE VEST", drawn());
 		Assert.True(LoadSave.checkCostumes(21));
-		more("frames 200");
+		// Dash again while the name shows: the message still goes 3 s after the first.
+		more("frames 60", "press Dash", "frames 140");
 		Assert.Null(named("chest"));
 		play(playLevel1, pastStones, toChest);
 		Assert.Null(named("chest"));
