@@ -7,7 +7,7 @@ using Xunit;
 public class JobTests : GameTest
 {
 	[Fact]
-	public void J01_title_play_opens_level_select_and_escape_quits()
+	public void Title_play_opens_level_select_and_escape_quits()
 	{
 		string output = play("show", toLevels);
 		Assert.Contains("label \"PLAY\" 689.6 518.4 288 144", output);
@@ -16,7 +16,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J02_level_select_browses_plays_and_goes_back()
+	public void Level_select_browses_plays_and_goes_back()
 	{
 		play(toLevels, "tap 1130 580", "frames 60");
 		Assert.Contains("Level 01", drawn());
@@ -30,7 +30,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J03_walking_moves_turns_runs_and_stops_at_an_edge()
+	public void Walking_moves_turns_runs_and_stops_at_an_edge()
 	{
 		play(playLevel1, "hold right 12");
 		float walked = player.x;
@@ -43,7 +43,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J04_a_stone_is_taken_and_placed_over_the_gap()
+	public void A_stone_is_taken_and_placed_over_the_gap()
 	{
 		play(playLevel1, "press Dash", "frames 1");
 		Assert.Null(named("platform"));
@@ -58,7 +58,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J05_the_vulture_lifts_and_is_taken_as_stone_3()
+	public void The_vulture_lifts_and_is_taken_as_stone_3()
 	{
 		play(playLevel1, "frames 300");
 		Assert.Equal(0, named("vulture").transform.position.y);
@@ -72,7 +72,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J06_the_cube_rises_by_the_foot_and_sinks_by_the_front()
+	public void The_cube_rises_by_the_foot_and_sinks_by_the_front()
 	{
 		play(playLevel1, pastStones, "hold right 80", "press Dash", "frames 1");
 		Assert.Equal(1, named("cube").transform.position.y);
@@ -82,7 +82,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J07_crystals_count_on_the_hud_sound_and_reveal_the_chest()
+	public void Crystals_count_on_the_hud_sound_and_reveal_the_chest()
 	{
 		string output = play(playLevel1, "tap 1000 50", "tap 640 403", "tap 640 576", pastStones, toChest);
 		Assert.Equal(10, output.Split('\n').Count(l => l == "sound pickupCoinSound"));
@@ -91,7 +91,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J08_a_key_opens_a_door_once()
+	public void A_key_opens_a_door_once()
 	{
 		play(playLevel1, pastStones, "hold right 56");
 		Assert.Equal(1, find<ChibiVars>("Player").keys);
@@ -102,7 +102,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J09_the_chest_gives_its_costume_once()
+	public void The_chest_gives_its_costume_once()
 	{
 		play(playLevel1, pastStones, toChest, "press Dash", "frames 1");
 		Assert.Contains("BLUE VEST", drawn());
@@ -115,7 +115,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J10_the_final_point_shows_the_result_and_saves_it()
+	public void The_final_point_shows_the_result_and_saves_it()
 	{
 		play(playLevel1, pastStones, toChest, "hold right 22", "press Dash", "frames 1");
 		Assert.Contains("X 10 / 10", drawn());
@@ -126,7 +126,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J11_the_pause_menu_sets_the_grid_and_sound_resets_and_leaves()
+	public void The_pause_menu_sets_the_grid_and_sound_resets_and_leaves()
 	{
 		Assert.EndsWith("scene level001\nscene level001\n", play(playLevel1, "key escape", "tap 640 230"));
 		more("tap 1000 50", "frames 1");
@@ -142,7 +142,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J12_the_camera_follows_and_looks_freely()
+	public void The_camera_follows_and_looks_freely()
 	{
 		play(playLevel1, "hold right 20", "frames 60");
 		Assert.Equal(player.x, Camera.main.transform.position.x, 1);
@@ -161,7 +161,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J13_ice_breaks_when_touched()
+	public void Ice_breaks_when_touched()
 	{
 		play(playLevel1, pastStones, "hold right 120");
 		Assert.Null(named("ice"));
@@ -170,7 +170,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J14_the_tutorial_walks_its_steps_with_the_pointer()
+	public void The_tutorial_walks_its_steps_with_the_pointer()
 	{
 		play(playTutorial, "frames 1");
 		Assert.Contains("First, take the stone.", drawn());
@@ -185,7 +185,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J15_the_cinematic_shows_its_images_and_skips()
+	public void The_cinematic_shows_its_images_and_skips()
 	{
 		play(playTutorial, "press Dash", "hold right 40", "press Jump", "frames 2", "hold right 200", "press Dash", "tap 640 490", "frames 1");
 		Assert.Equal("cinematic", Engine.scene);
@@ -198,7 +198,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J16_the_wardrobe_dresses_and_saves_the_costume()
+	public void The_wardrobe_dresses_and_saves_the_costume()
 	{
 		play();
 		LoadSave.addCostume(21);
@@ -211,7 +211,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J17_progress_settings_and_costumes_last_between_runs()
+	public void Progress_settings_and_costumes_last_between_runs()
 	{
 		play(playLevel1, "tap 1000 50", "tap 640 403", "tap 640 576", pastStones, toChest, "hold right 22", "press Dash", "tap 640 490");
 		play(toLevels, "frames 1");
