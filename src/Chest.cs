@@ -91,7 +91,7 @@ public class Chest : MonoBehaviour
     void OnGUI()
     {
         // Integer division: a 1080-pixel screen gives 10 * 5 = 50.
-        GUI.skin.label.fontSize = (int)((Screen.height / 100) * 5);
+        GUI.skin.label.fontSize = (Screen.height / 100) * 5;
 
         if (message)
         {

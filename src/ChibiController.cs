@@ -81,10 +81,9 @@ public class ChibiController: MonoBehaviour
 	void Start()
 	{
 		h10 = (Screen.height / 10);
-		float SCALE;
 		// Aspect ratio decides which mobile control canvas is kept; above 1.5 (for example
 		// 1920/1080 = 1.78) the wide layout is used and the square one is disabled.
-		SCALE = (float)Screen.width / (float)Screen.height;
+		float aspect = (float)Screen.width / Screen.height;
 
 		onPause = false;
 		Time.timeScale = 1;
@@ -98,7 +97,7 @@ public class ChibiController: MonoBehaviour
 		foot = GameObject.FindGameObjectWithTag("foot").transform;
 		foot3 = GameObject.FindGameObjectWithTag("foot3").transform;
 		
-		if (SCALE > 1.5f)
+		if (aspect > 1.5f)
 		{
 
 			mobileControl = GameObject.FindWithTag("CanvasControl");
@@ -140,41 +139,37 @@ public class ChibiController: MonoBehaviour
 		n = false;
 		s = false;
 	
-		Vector3 move1 = new Vector3(front.position.x, front.position.y, front.position.z);
-		Vector3 move2 = new Vector3(front1.position.x, front1.position.y, front1.position.z);
-		Vector3 move3 = new Vector3(front2.position.x, front2.position.y, front2.position.z);
-		
 		// Four probes 0.4 units to each side cast down 1 unit; a direction is allowed only if
 		// ground lies under that side, which stops the character walking off a tile.
-		Vector3 m3 = new Vector3(transform.position.x + 0.4f, transform.position.y, transform.position.z);
-		Vector3 m4 = new Vector3(transform.position.x - 0.4f, transform.position.y, transform.position.z);
-		Vector3 m5 = new Vector3(transform.position.x, transform.position.y, transform.position.z + 0.4f);
-		Vector3 m6 = new Vector3(transform.position.x, transform.position.y, transform.position.z - 0.4f);
+		Vector3 east = new Vector3(transform.position.x + 0.4f, transform.position.y, transform.position.z);
+		Vector3 west = new Vector3(transform.position.x - 0.4f, transform.position.y, transform.position.z);
+		Vector3 north = new Vector3(transform.position.x, transform.position.y, transform.position.z + 0.4f);
+		Vector3 south = new Vector3(transform.position.x, transform.position.y, transform.position.z - 0.4f);
 		
 		// Transforms local down into world space; it matches world down only while the character
 		// stays upright, as its rotation is set only about y.
-		Vector3 forward = transform.TransformDirection(Vector3.down);
+		Vector3 down = transform.TransformDirection(Vector3.down);
 		
-		if (Physics.Raycast(m3, forward, 1f))
+		if (Physics.Raycast(east, down, 1f))
 		{
 			e = true;
 		}
-		if (Physics.Raycast(m4, forward, 1f))
+		if (Physics.Raycast(west, down, 1f))
 		{
 			w = true;
 		}
-		if (Physics.Raycast(m5, forward, 1f))
+		if (Physics.Raycast(north, down, 1f))
 		{
 			n = true;
 		}
-		if (Physics.Raycast(m6, forward, 1f))
+		if (Physics.Raycast(south, down, 1f))
 		{
 			s = true;
 		}
 		
 		// f means there is ground ahead; with no ground ahead a held stone may be placed, and the
 		// branches below spawn a placement preview each physics step.
-		if (Physics.Raycast(move1, forward, 0.7f))
+		if (Physics.Raycast(front.position, down, 0.7f))
 		{
 			f = true;
 		}
@@ -188,7 +183,7 @@ public class ChibiController: MonoBehaviour
 				go.transform.position = new Vector3(Mathf.Round(foot.transform.position.x),	 Mathf.Round(foot.transform.position.y) + 0.5f, Mathf.Round(foot.transform.position.z));
 			}
 
-			if(gem1 > 0 && gem1 == 2 && (!Physics.Raycast(move2, forward, 0.7f)) && (!Physics.Raycast(move3, forward, 0.7f)))
+			if(gem1 > 0 && gem1 == 2 && (!Physics.Raycast(front1.position, down, 0.7f)) && (!Physics.Raycast(front2.position, down, 0.7f)))
 			{
 				GameObject go = (GameObject)Instantiate (placeable3);
 				go.transform.position = new Vector3(Mathf.Round(foot3.transform.position.x), Mathf.Round(foot3.transform.position.y) + 0.5f, Mathf.Round(foot3.transform.position.z));
@@ -199,7 +194,7 @@ public class ChibiController: MonoBehaviour
 
 			// ff blocks placing a type 2 stone when either of its two target tiles already has
 			// ground.
-			if(gem1 > 0  && gem1 == 2 && ((Physics.Raycast(move2, forward, 0.7f)) || (Physics.Raycast(move3, forward, 0.7f))) )
+			if(gem1 > 0  && gem1 == 2 && ((Physics.Raycast(front1.position, down, 0.7f)) || (Physics.Raycast(front2.position, down, 0.7f))) )
 			{
 				ff = true;
 			}
