@@ -54,12 +54,8 @@ public class CostumesControl : MonoBehaviour {
 	}
 	
 	public void setCostumes () {
-		List<int> finder = new List<int>();
-				finder.Add(0);finder.Add(0);finder.Add(0);finder.Add(0);finder.Add(0);finder.Add(0);
-		
-		// The zero list above is replaced by the loaded list, which must hold at least six entries
-		// in slot order.
-		finder = LoadSave.loadCostume();
+		// The loaded list must hold at least six entries in slot order.
+		List<int> finder = LoadSave.loadCostume();
 		
 		changeHat(finder[0]);
 		changeShirt(finder[1]);

@@ -186,7 +186,7 @@ public class LevelsGUI : MonoBehaviour {
 			// The wardrobe entry has no lower neighbour, so only the button to the tutorial is
 			// drawn.
 			if (GUI.Button (r_left_but, left_l)) {
-				level = +0;
+				level = 0;
 			}
 			
 			GUI.DrawTexture (r_but_area, t_mold_but);
@@ -256,8 +256,8 @@ public class LevelsGUI : MonoBehaviour {
 							level = 3;
 						}
 						
-						// Unlock rule for level n (2..30): total coins across all saves must
-						// exceed 5(n-1) - 1, that is, reach at least 5(n-1). Level 2 needs 1,
+						// Unlock rule for level n (3..30): total coins across all saves must
+						// exceed 5(n-2) - 1, that is, reach at least 5(n-2). Level 2 needs 1,
 						// level 3 needs 5, and level 30 needs 140. The number drawn in the lock
 						// panel must be kept in step with the threshold in the condition.
 						if(allCrystals()>0){

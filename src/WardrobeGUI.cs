@@ -76,11 +76,8 @@ public class WardrobeGUI : MonoBehaviour {
 
 	private void constructLists(){
 
-		// This starting value is replaced by the result of LoadSave.loadCostumes on the next step.
-		List<int> tempList = new List<int> {0,0,0,0,0,0};
-	
 		//get eqippes costumes
-		tempList = LoadSave.loadCostumes ();
+		List<int> tempList = LoadSave.loadCostumes ();
 
 		//construct lists
 		for (int i=0; i<tempList.Count; i++) {
