@@ -7,7 +7,7 @@ using UnityStandardAssets.CrossPlatformInput;
 /// </summary>
 public class SummonableObject : MonoBehaviour {
 
-	Transform player;
+	Transform playerFoot;
 	private bool onNear;
 	private float summonDistance = 0.5f;
 
@@ -25,12 +25,12 @@ public class SummonableObject : MonoBehaviour {
 	void Awake () {
 		toTrack = transform;
 		above = 1.3f;
-		player = GameObject.FindGameObjectWithTag(marker).transform;
+		playerFoot = GameObject.FindGameObjectWithTag(marker).transform;
 	}
 
 	void Update () {
 		Conntrols();
-		onNear = (player.position - transform.position).magnitude < summonDistance;
+		onNear = (playerFoot.position - transform.position).magnitude < summonDistance;
 	}
 
 	void Conntrols()

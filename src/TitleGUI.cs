@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 public class TitleGUI : MonoBehaviour {
 
 	public Texture tittle, play;
-	private float screen;
+	private float aspect;
 	public GUISkin customSkin;
 	/// <summary>
 	/// Integer division: a 768-pixel-high screen gives 76, not 76.8. All layout below uses these
@@ -23,8 +23,8 @@ public class TitleGUI : MonoBehaviour {
 		h10 = Screen.height/10;
 		// The 1.0f forces float division, so 4:3 gives 1.33 and 16:9 gives 1.78. Below 1.5 the
 		// camera is pulled back 0.46 and the narrower layout is used.
-		screen = Screen.width * 1.0f / Screen.height;
-		if(screen<1.5f){
+		aspect = Screen.width * 1.0f / Screen.height;
+		if(aspect<1.5f){
 			transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z-0.46f);
 		}
 	}
@@ -48,7 +48,7 @@ public class TitleGUI : MonoBehaviour {
 		GUI.skin.verticalScrollbar.fixedWidth = Screen.width/100*5;
 		GUI.skin.verticalScrollbarThumb.fixedWidth = Screen.width/100*5;
 
-		if(screen<1.5f){
+		if(aspect<1.5f){
 			GUI.DrawTexture(new Rect(Screen.width-h10*8f,h10*0.3f,h10*7.3f,h10*6.2f),tittle,ScaleMode.StretchToFill,true);
 
 			GUI.backgroundColor = Color.clear;

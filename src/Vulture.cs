@@ -3,7 +3,7 @@ using UnityStandardAssets.CrossPlatformInput;
 
 public class Vulture : MonoBehaviour {
 
-	Transform player;
+	Transform playerFoot;
 	private bool onNear;
 
 	/// <summary>
@@ -28,16 +28,16 @@ public class Vulture : MonoBehaviour {
 	void Awake () {
 		toTrack = transform;
 		above = 1.3f;
-		player = GameObject.FindGameObjectWithTag("foot").transform;
+		playerFoot = GameObject.FindGameObjectWithTag("foot").transform;
 		// Moves only in y, between 0 and 2, above its starting x and z.
 		positionDown = new Vector3(transform.position.x,0,transform.position.z);
 		positionUp = new Vector3(transform.position.x,2,transform.position.z);
 
 		// Heads toward the player's height first. A player at neither 0 nor 2 leaves the default
 		// Down, so it rises.
-		if(Mathf.Round(player.transform.position.y)== 0){
+		if(Mathf.Round(playerFoot.position.y)== 0){
 			statusVulture = AIStatus.Up;
-		}else if(Mathf.Round(player.transform.position.y)== 2){
+		}else if(Mathf.Round(playerFoot.position.y)== 2){
 			statusVulture = AIStatus.Down;
 		}
 
@@ -47,8 +47,8 @@ public class Vulture : MonoBehaviour {
 	/// Re-centres both ends on the player's rounded x and z.
 	/// </summary>
 	public void adjustPosition(){
-		positionDown = new Vector3(Mathf.Round(player.position.x),0,Mathf.Round(player.position.z));
-		positionUp = new Vector3(Mathf.Round(player.position.x),2,Mathf.Round(player.position.z));
+		positionDown = new Vector3(Mathf.Round(playerFoot.position.x),0,Mathf.Round(playerFoot.position.z));
+		positionUp = new Vector3(Mathf.Round(playerFoot.position.x),2,Mathf.Round(playerFoot.position.z));
 	}
 	
 	// Update is called once per frame
@@ -60,7 +60,7 @@ public class Vulture : MonoBehaviour {
 	
 	void CheckStatus()
 	{
-		var dist = (player.position - transform.position).magnitude;
+		var dist = (playerFoot.position - transform.position).magnitude;
 		
 		// Only the foot marker counts here.
 		if(dist < summonDistance)
